@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: only the members that the level scripts and the start call.
-// Scenes are built by the start's Program.Build, as Unity would read them from scene files.
+// Stand-in for the Unity engine: the members that the scripts and the start call. Program.Build holds the scenes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,7 +66,7 @@ namespace UnityEngine {
 	}
 
 	public static class Application {
-		public static string[] scenes = { "MainMenu", "Level1", "Level2", "Level3", "Level4", "Level5", "Level6", "Level7", "Level8", "Level9" };
+		public static string[] scenes = "MainMenu Level1 Level2 Level3 Level4 Level5 Level6 Level7 Level8 Level9".Split(' ');
 		public static int loadedLevel;
 		public static string loadedLevelName;
 		public static bool quitting;
@@ -76,7 +75,6 @@ namespace UnityEngine {
 
 		public static void LoadLevel(string name) { LoadLevel(Array.IndexOf(scenes, name)); }
 		public static void LoadLevel(int index) {
-			// As in Unity, a scene that is not in the build list is not loaded.
 			if (index < 0 || index >= scenes.Length) return;
 			objects.Clear();
 			invokes.Clear();
@@ -86,7 +84,7 @@ namespace UnityEngine {
 		}
 		public static void Quit() { quitting = true; }
 
-		// Runs one frame of the given seconds: Start once on new scripts, then Update, then due Invokes.
+		// Start once on new scripts, then Update, then due Invokes.
 		public static void Frame(float seconds, bool escapePressed) {
 			Input.escape = escapePressed;
 			Time.deltaTime = seconds * Time.timeScale;
