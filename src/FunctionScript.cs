@@ -27,8 +27,8 @@ public class FunctionScript : MonoBehaviour {
 	public GameObject ActionCam;
 
 
-	private int abAds;
-    private int abAds1;
+	private int endAdStage;
+    private int playAdStage;
 
 
 	
@@ -49,8 +49,8 @@ public class FunctionScript : MonoBehaviour {
        
         Points = 0;
         
-        abAds1 = 1;
-        abAds = 1;
+        playAdStage = 1;
+        endAdStage = 1;
         
 		isPause = false;
 		
@@ -94,9 +94,9 @@ public class FunctionScript : MonoBehaviour {
 		// Game over and completion are tested before pause, so they win over it.
 		if(!isPause && !isGameOver && !isLevelCompleted)
 		{
-            if(abAds1 == 1)
+            if(playAdStage == 1)
             {
-               abAds1 = 2;
+               playAdStage = 2;
             }
 
 			Time.timeScale = 1;		
@@ -112,9 +112,9 @@ public class FunctionScript : MonoBehaviour {
 			
 			failPanel.SetActive (true);
 			
-			// abAds lets the interstitial show only once per scene, not every frame.
-			if(abAds == 1){
-				abAds=  2;
+			// endAdStage lets the interstitial show only once per scene, not every frame.
+			if(endAdStage == 1){
+				endAdStage=  2;
 				ConsoliAds.Instance.ShowAd(3);
 			}
 			
@@ -173,8 +173,8 @@ public class FunctionScript : MonoBehaviour {
 			
 		completePanel.SetActive(true);
 
-			if(abAds == 1){
-				abAds=  2;
+			if(endAdStage == 1){
+				endAdStage=  2;
 				ConsoliAds.Instance.ShowAd(3);
 			}
 
